@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Collections.Immutable;
 using System.Linq;
 using MarcusW.VncClient.Protocol.EncodingTypes;
@@ -38,7 +39,8 @@ namespace EasyConnect.Protocols.Vnc
                 list.Insert(0, selectedEncoding);
             }
 
-            return list.ToImmutableHashSet();
+            // The set is ordered by list position, so the server sees the chosen type first.
+            return list.ToImmutableSortedSet(Comparer<IEncodingType>.Create((a, b) => list.IndexOf(a).CompareTo(list.IndexOf(b))));
         }
 
     }
