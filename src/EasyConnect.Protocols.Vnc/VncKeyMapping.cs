@@ -264,10 +264,9 @@ namespace EasyConnect.Protocols.Vnc
                     keysym = KeySymbol.XK_Alt_L;
                     break;
 
-                // Zero is NoSymbol in X11 numbering, and the check below depends on it to start
-                // the second pass.
+                // NoSymbol makes the check below start the second pass.
                 default:
-                    keysym = 0;
+                    keysym = KeySymbol.NoSymbol;
                     break;
             }
 
@@ -275,11 +274,11 @@ namespace EasyConnect.Protocols.Vnc
             // here, so function and navigation keys never query keyboard state.
             if (keysym == KeySymbol.NoSymbol)
             {
-                var capsLockOn = (Control.IsKeyLocked(Keys.Capital));
-                var ShiftDown = ((modifiers & Keys.Shift) == Keys.Shift);
+                var capsLockOn = Control.IsKeyLocked(Keys.Capital);
+                var shiftDown = (modifiers & Keys.Shift) == Keys.Shift;
                 // This is an exclusive-or of Caps Lock and Shift. With Caps Lock on, Shift+A gives
                 // 'a' and plain A gives 'A'.
-                var isUppercase = ((capsLockOn && !ShiftDown) || (!capsLockOn && ShiftDown));
+                var isUppercase = (capsLockOn && !shiftDown) || (!capsLockOn && shiftDown);
 
                 // Letters follow both Shift and Caps Lock. Number-row and punctuation keys below
                 // follow Shift only, because Caps Lock does not change them.
@@ -325,7 +324,7 @@ namespace EasyConnect.Protocols.Vnc
                         keysym = (isUppercase ? KeySymbol.XK_I : KeySymbol.XK_i);
                         break;
 
-                    case Keys.J: // 0x0004A
+                    case Keys.J: // 0x004A
                         keysym = (isUppercase ? KeySymbol.XK_J : KeySymbol.XK_j);
                         break;
 
@@ -550,7 +549,7 @@ namespace EasyConnect.Protocols.Vnc
                 }
             }
 
-            return (keysym);
+            return keysym;
         }
 
         /// <summary>
@@ -562,7 +561,7 @@ namespace EasyConnect.Protocols.Vnc
             // In X11 numbering, printable ASCII from space to tilde has symbols equal to the
             // character code. Because XK_space is 0x20, 'A' (0x41) becomes XK_space + 33 = 0x41.
             if ((c >= ' ') && (c <= '~'))
-                return (KeySymbol)(KeySymbol.XK_space + (c - ' '));
+                return KeySymbol.XK_space + (c - ' ');
 
             // Other characters use the X11 Unicode form, 0x1000000 plus the code point. For
             // example, 'é' (U+00E9) becomes 0x10000E9. Control characters below space also take
